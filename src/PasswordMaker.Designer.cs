@@ -231,6 +231,7 @@ namespace PasswordMaker
             // cb_force2Numbers
             // 
             this.cb_force2Numbers.AutoSize = true;
+            this.cb_force2Numbers.Enabled = false;
             this.cb_force2Numbers.Location = new System.Drawing.Point(161, 168);
             this.cb_force2Numbers.Name = "cb_force2Numbers";
             this.cb_force2Numbers.Size = new System.Drawing.Size(107, 17);
