@@ -25,6 +25,7 @@ namespace PasswordMaker
 		public System.Windows.Forms.TextBox custom;
 		public System.Windows.Forms.Label label2;
 		public System.Windows.Forms.Label label1;
+		private RandomStrings randomStrings;
 		#region Dispose
 		/// <summary>
 		/// 使用中のすべてのリソースをクリーンアップします。
@@ -212,6 +213,7 @@ namespace PasswordMaker
 			// Windows フォーム デザイナ サポートに必要です。
 			//
 			InitializeComponent();
+			randomStrings = new RandomStrings(this);
 		}
 
 		// 文字数減・文字数増ボタンが押され続けているか
