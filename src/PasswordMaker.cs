@@ -140,13 +140,16 @@ namespace PasswordMaker
             AddPasswordOptionsToList();
             currentPasswordOptions = defaultPasswordOptions;
 
+            // the length's events apply the still unchecked boxes to the defaults: keep the loaded flags
+            Boolean dontStartWithNumber = defaultPasswordOptions.dontStartWithNumber;
+            Boolean onlyAlphanumeric = defaultPasswordOptions.onlyAlphanumeric;
             tb_passwordLength.Text = defaultPasswordOptions.passwordLength.ToString();
             track_passwordLength.Value = defaultPasswordOptions.passwordLength;
 
-            defaultPasswordOptions.dontStartWithNumber = true;
+            defaultPasswordOptions.dontStartWithNumber = dontStartWithNumber;
             cb_dontStartWithNumber.Checked = defaultPasswordOptions.dontStartWithNumber;
 
-            defaultPasswordOptions.onlyAlphanumeric = true;
+            defaultPasswordOptions.onlyAlphanumeric = onlyAlphanumeric;
             cb_onlyAlphanumeric.Checked = defaultPasswordOptions.onlyAlphanumeric;
         }
 

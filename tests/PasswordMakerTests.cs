@@ -35,7 +35,7 @@ namespace PasswordMaker.Tests
         public void StartLoadsSavedKeywordsOptionsAndHotkey()
         {
             String saved = "<Root>"
-                + "<keyword id='default' salt='' dontStartWithNumber='True' onlyAlphanumeric='True' forceNumber='False' force2Numbers='False'"
+                + "<keyword id='default' salt='' dontStartWithNumber='False' onlyAlphanumeric='False' forceNumber='False' force2Numbers='False'"
                 + " passwordLength='12' autoSaveKeyword='True' hotkey='Q' hotkeyModifier='Control, Shift' />"
                 + "<keyword id='saved.org' salt='s' dontStartWithNumber='True' onlyAlphanumeric='True' forceNumber='True' force2Numbers='False' passwordLength='10' />"
                 + "</Root>";
@@ -43,6 +43,8 @@ namespace PasswordMaker.Tests
             {
                 Assert.Equal(new[] { "saved.org" }, Find<ListBox>(form, "lb_keywords").Items.Cast<String>());
                 Assert.Equal("12", Find<TextBox>(form, "tb_passwordLength").Text);
+                Assert.False(Find<CheckBox>(form, "cb_onlyAlphanumeric").Checked);
+                Assert.Equal("P+8a7CbS2hgt", Type(form, "master", "d"));
                 Assert.True(Find<CheckBox>(form, "cb_autoSaveKeyword").Checked);
                 Assert.Equal("Ctrl + Shift + Q", Find<TextBox>(form, "tb_hotkey").Text);
 
