@@ -775,6 +775,7 @@ namespace PasswordMaker
                 return;
             }
 
+            copyPasswordKey.UnregisterHotKey();
             copyPasswordKey = new Hotkey.Hotkey();
             copyPasswordKey.key = CapturedKey.key;
             copyPasswordKey.modifier = CapturedKey.modifier;

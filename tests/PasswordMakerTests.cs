@@ -178,6 +178,15 @@ namespace PasswordMaker.Tests
                 Assert.Equal(password, Clipboard.GetText());
                 Assert.False(form.Visible);
                 Assert.Contains("hotkey.com", Find<ListBox>(form, "lb_keywords").Items.Cast<String>());
+
+                // a new hotkey frees the old combination
+                form.Show();
+                Call(box, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.J));
+                Find<Button>(form, "b_setHotkey").PerformClick();
+                Hotkey.Hotkey old = new Hotkey.Hotkey();
+                old.key = Keys.H;
+                old.modifier = Hotkey.ModifierKeys.Control | Hotkey.ModifierKeys.Alt;
+                old.RegisterHotKey();
             }
         }
 
