@@ -159,7 +159,7 @@ namespace PasswordMaker
 
             RegistryKey rk = Registry.CurrentUser;
             rk = rk.OpenSubKey("Software", true);
-            rk.CreateSubKey("PasswordGenerator");
+            rk.CreateSubKey("PasswordGenerator").Close();
             rk = rk.OpenSubKey("PasswordGenerator", true);
             rk.SetValue("dontStartWithNumber", defaultPasswordOptions.dontStartWithNumber);
             rk.SetValue("onlyAlphaNumeric", defaultPasswordOptions.onlyAlphanumeric);
@@ -180,7 +180,7 @@ namespace PasswordMaker
             //write all to registry
             foreach (PasswordOptions p in passwordOptions)
             {
-                rk.CreateSubKey(p.keyword);
+                rk.CreateSubKey(p.keyword).Close();
                 RegistryKey subrk = rk.OpenSubKey(p.keyword, true);
                 subrk.SetValue("salt", p.salt);
                 subrk.SetValue("dontStartWithNumber", p.dontStartWithNumber);
@@ -188,7 +188,9 @@ namespace PasswordMaker
                 subrk.SetValue("forceNumber", p.forceNumber);
                 subrk.SetValue("force2Numbers", p.force2Numbers);
                 subrk.SetValue("passwordLength", p.passwordLength);
+                subrk.Close();
             }
+            rk.Close();
 
             WriteXml(settingsFilename);
         }
