@@ -862,6 +862,8 @@ namespace PasswordMaker
         private void b_import_Click(object sender, EventArgs e)
         {
             ReadXML(settingsFilename);
+            lb_keywords.Items.Clear();
+            AddPasswordOptionsToList();
         }
 
         private void b_saltRandomize_Click(object sender, EventArgs e)
