@@ -877,8 +877,7 @@ namespace PasswordMaker
             byte[] saltbytes = new byte[12];
             RNGCryptoServiceProvider r = new RNGCryptoServiceProvider();
             r.GetNonZeroBytes(saltbytes);
-            System.Text.Encoding enc = new System.Text.UnicodeEncoding();
-            string s = enc.GetString(saltbytes);
+            string s = Convert.ToBase64String(saltbytes);
             tb_salt.Text = s;
         }
 
