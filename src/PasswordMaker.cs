@@ -883,7 +883,10 @@ namespace PasswordMaker
 
         private void b_copy_Click(object sender, EventArgs e)
         {
-            CopyPassword();
+            if (this.tb_generatedPassword.Text != String.Empty)
+            {
+                CopyPassword();
+            }
         }
 
         private void b_about_Click(object sender, EventArgs e)

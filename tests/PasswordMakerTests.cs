@@ -123,6 +123,10 @@ namespace PasswordMaker.Tests
         {
             using (PasswordMaker form = Start())
             {
+                // no master password yet: nothing to copy
+                Find<Button>(form, "b_copy").PerformClick();
+                Assert.True(form.Visible);
+
                 String password = Type(form, "master", "copy.com");
                 Find<Button>(form, "b_copy").PerformClick();
                 Assert.Equal(password, Clipboard.GetText());
