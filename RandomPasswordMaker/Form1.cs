@@ -263,19 +263,19 @@ namespace PasswordMaker
 
 		private void _KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 			switch (e.KeyValue) {
-				case 27: // ESC
+				case (int)Keys.Escape:
 					Close();
 					break;
-				case 37: // LEFT
+				case (int)Keys.Left:
 					TextBoxから方向キーで脱出(true);
 					break;
-				case 38: // UP
+				case (int)Keys.Up:
 					TextBoxから方向キーで脱出(true);
 					break;
-				case 39: // RIGHT
+				case (int)Keys.Right:
 					TextBoxから方向キーで脱出(false);
 					break;
-				case 40: // DOWN
+				case (int)Keys.Down:
 					TextBoxから方向キーで脱出(false);
 					break;
 			}

@@ -104,14 +104,14 @@ namespace PasswordMaker
         {
             if (nCode >= 0 && wParam == (IntPtr)WM_KEYDOWN) {
                 int vkCode = Marshal.ReadInt32(lParam);
-                if (vkCode == 91 || vkCode == 92)
+                if (vkCode == (int)Keys.LWin || vkCode == (int)Keys.RWin)
                 {
                     winKeyState = true;
                 }
             }
             if (nCode >= 0 && wParam == (IntPtr)WM_KEYUP) {
                 int vkCode = Marshal.ReadInt32(lParam);
-                if (vkCode == 91 || vkCode == 92)
+                if (vkCode == (int)Keys.LWin || vkCode == (int)Keys.RWin)
                 {
                     winKeyState = false;
                 }
@@ -129,7 +129,7 @@ namespace PasswordMaker
             cb_autoSaveKeyword.Checked = autoSaveKeyword;
 
             try {
-                if ((int)copyPasswordKey.key != 0) {
+                if (copyPasswordKey.key != Keys.None) {
                     copyPasswordKey.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
                     copyPasswordKey.RegisterHotKey();
                     tb_hotkey.Text = copyPasswordKey.ToString();
@@ -562,7 +562,7 @@ namespace PasswordMaker
 
         private void tb_passwordLength_TextChanged(object sender, EventArgs e)
         {
-            int num = 6;
+            int num = MIN_PASSWORD_LENGTH;
 
             Boolean valid = int.TryParse(tb_passwordLength.Text, out num);
 
