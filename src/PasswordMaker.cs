@@ -294,8 +294,6 @@ namespace PasswordMaker
             {
                 if (filename.Length == 0) return;
 
-                FileInfo fi = new FileInfo(filename);
-
                 XmlDocument xmldoc = new XmlDocument();
                 xmldoc.XmlResolver = null;
                 try
@@ -721,13 +719,13 @@ namespace PasswordMaker
                 if (e.KeyCode == System.Windows.Forms.Keys.Back && e.Modifiers == 0)
                 {
                     CapturedKey.key = System.Windows.Forms.Keys.None;
-                    CapturedKey.modifier = (Hotkey.ModifierKeys) 0;
+                    CapturedKey.modifier = 0;
                     this.tb_hotkey.Text = "None";
                 }
                 else
                 {
-                    this.CapturedKey.modifier = (Hotkey.ModifierKeys) 0;
-                    if (e.Alt) this.CapturedKey.modifier |= Hotkey.ModifierKeys.Alt; ;
+                    this.CapturedKey.modifier = 0;
+                    if (e.Alt) this.CapturedKey.modifier |= Hotkey.ModifierKeys.Alt;
                     if (e.Shift) this.CapturedKey.modifier |= Hotkey.ModifierKeys.Shift;
                     if (e.Control) this.CapturedKey.modifier |= Hotkey.ModifierKeys.Control;
                     if (winKeyState) this.CapturedKey.modifier |= Hotkey.ModifierKeys.Win;
@@ -748,8 +746,7 @@ namespace PasswordMaker
         {
             if (this.tb_hotkey.ContainsFocus)
             {
-                KeyEventArgs k = new KeyEventArgs(e.Key);
-                tb_KeyDown(sender, k);
+                tb_KeyDown(sender, new KeyEventArgs(e.Key));
             }
             GeneratePassword(currentPasswordOptions);
             if (this.tb_generatedPassword.Text != String.Empty)
@@ -877,8 +874,7 @@ namespace PasswordMaker
             byte[] saltbytes = new byte[12];
             RNGCryptoServiceProvider r = new RNGCryptoServiceProvider();
             r.GetNonZeroBytes(saltbytes);
-            string s = Convert.ToBase64String(saltbytes);
-            tb_salt.Text = s;
+            tb_salt.Text = Convert.ToBase64String(saltbytes);
         }
 
         private void b_copy_Click(object sender, EventArgs e)
