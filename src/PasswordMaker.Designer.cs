@@ -274,7 +274,7 @@ namespace PasswordMaker
             this.tb_hotkey.Name = "tb_hotkey";
             this.tb_hotkey.Size = new System.Drawing.Size(100, 20);
             this.tb_hotkey.TabIndex = 4;
-            this.tb_hotkey.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tb_KeyDown);
+            this.tb_hotkey.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tb_hotkey_KeyDown);
             // 
             // label6
             // 

@@ -49,7 +49,7 @@ namespace PasswordMaker
         // actual pressed key in hotkey setting
         private Hotkey.Hotkey CapturedKey = new Hotkey.Hotkey();
 
-        // copyPasswordKey must be seen by all events, so defined outside hook_KeyPressed
+        // copyPasswordKey must be seen by all events, so defined outside copyPasswordKey_KeyPressed
         private Hotkey.Hotkey copyPasswordKey = new Hotkey.Hotkey();
 
         // ++ low level keyboard hook
@@ -130,7 +130,7 @@ namespace PasswordMaker
 
             try {
                 if (copyPasswordKey.key != Keys.None) {
-                    copyPasswordKey.KeyPressed += new EventHandler<KeyPressedEventArgs>(hook_KeyPressed);
+                    copyPasswordKey.KeyPressed += new EventHandler<KeyPressedEventArgs>(copyPasswordKey_KeyPressed);
                     copyPasswordKey.RegisterHotKey();
                     tb_hotkey.Text = copyPasswordKey.ToString();
                 }
@@ -704,7 +704,7 @@ namespace PasswordMaker
             SaveSettings();
         }
 
-        private void tb_KeyDown(object sender, KeyEventArgs e)
+        private void tb_hotkey_KeyDown(object sender, KeyEventArgs e)
         {
             String modifiers = winKeyState ? "Win + " : "";
             modifiers += e.Control ? "Ctrl + " : "";
@@ -742,11 +742,11 @@ namespace PasswordMaker
             e.SuppressKeyPress = true;
         }
 
-        private void hook_KeyPressed(object sender, KeyPressedEventArgs e)
+        private void copyPasswordKey_KeyPressed(object sender, KeyPressedEventArgs e)
         {
             if (this.tb_hotkey.ContainsFocus)
             {
-                tb_KeyDown(sender, new KeyEventArgs(e.Key));
+                tb_hotkey_KeyDown(sender, new KeyEventArgs(e.Key));
             }
             GeneratePassword(currentPasswordOptions);
             if (this.tb_generatedPassword.Text != String.Empty)
@@ -779,7 +779,7 @@ namespace PasswordMaker
             copyPasswordKey.key = CapturedKey.key;
             copyPasswordKey.modifier = CapturedKey.modifier;
 
-            copyPasswordKey.KeyPressed += new EventHandler<Hotkey.KeyPressedEventArgs>(hook_KeyPressed);
+            copyPasswordKey.KeyPressed += new EventHandler<Hotkey.KeyPressedEventArgs>(copyPasswordKey_KeyPressed);
 
             try
             {
